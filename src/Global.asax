@@ -1,0 +1,1 @@
+<%@ Application Inherits="RenvoRa.com.MvcApplication" %>
