@@ -104,6 +104,7 @@ namespace RenvoRa.com.Controllers
             u.Phone = us.Phone;
             u.Designation = us.Designation;
             cdc.Users.InsertOnSubmit(u);
+            cdc.SubmitChanges();
             return RedirectToAction("Register");
         }
         public ActionResult RegItem()
@@ -114,10 +115,17 @@ namespace RenvoRa.com.Controllers
         {
             DataClassesDataContext cdc = new DataClassesDataContext();
             cdc.Items.InsertOnSubmit(it);
+            cdc.SubmitChanges();
             return RedirectToAction("RegItem");
         }
         public ActionResult UploadImg()
         {
+            return View();
+        }
+        [HttpPost]
+        public ActionResult UploadImg(HttpPostedFileBase file)
+        {
+            file.SaveAs(Server.MapPath("~/Images/" + System.IO.Path.GetFileName(file.FileName)));
             return View();
         }
 
