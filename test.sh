@@ -31,9 +31,10 @@ for n in Rye Bagel; do check "add item $n" 'name="Category"' -d Name=$n -d Dept=
 check items 'Rye.*Bagel' $B/Admin/ViewItems
 check "category items by name" 'categ=2">Cakes.*Bagel.*AddToCart\?id=2&dept=1&categ=1.*Rye' "$B/Home/ShowItems?dept=1&categ=1"
 check "other category" '!Bagel' "$B/Home/ShowItems?dept=1&categ=2"
-check "add to cart" Bagel "$B/Cart/AddToCart?id=2&dept=1&categ=1"
-check cart 'Bagel <a href="/Cart/RemoveToCart/2"' $B/Cart
-check "remove from cart" '!Bagel' $B/Cart/RemoveToCart/2
+check "add to cart" Bagel -c /tmp/c "$B/Cart/AddToCart?id=2&dept=1&categ=1"
+check "cart per visitor" '!Bagel' $B/Cart
+check cart 'Bagel <a href="/Cart/RemoveToCart/2"' -b /tmp/c $B/Cart
+check "remove from cart" '!Bagel' -b /tmp/c $B/Cart/RemoveToCart/2
 echo uploaded > /tmp/t.txt
 check upload 'type="file"' -F file=@/tmp/t.txt $B/Admin/UploadImg
 check "image served" '^uploaded$' $B/Images/t.txt

@@ -65,7 +65,7 @@ namespace RenvoRa.com.Controllers
                     return RedirectToAction("Admin");
 
             }
-            catch (Exception)
+            catch (InvalidOperationException)
             {
                 ViewBag.msg = "Wrong User Name or Password";
                 return View("Index");

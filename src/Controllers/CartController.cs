@@ -10,7 +10,7 @@ namespace RenvoRa.com.Controllers
     public class CartController : Controller
     {
         // GET: /Cart/
-       public static List<Item> itmlist = new List<Item>();
+       List<Item> itmlist => (List<Item>)(Session["cart"] ?? (Session["cart"] = new List<Item>()));
         public ActionResult Index()
         {
             return View(itmlist);
