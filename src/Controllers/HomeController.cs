@@ -27,15 +27,15 @@ namespace RenvoRa.com.Controllers
         }
         public ActionResult Bakery()
         {
-            DataClassesDataContext item = new DataClassesDataContext();
-            List<Category> catList = item.Categories.Select(a => a).Where(c => c.Dept == 1).ToList();
+            DataClassesDataContext cdc = new DataClassesDataContext();
+            List<Category> catList = cdc.Categories.Where(c => c.Dept == 1).ToList();
             return View(catList);
 
         }
         public ActionResult Store()
         {
-            DataClassesDataContext item = new DataClassesDataContext();
-            List<Category> catList = item.Categories.Select(a => a).Where(c => c.Dept == 2).ToList();
+            DataClassesDataContext cdc = new DataClassesDataContext();
+            List<Category> catList = cdc.Categories.Where(c => c.Dept == 2).ToList();
             return View(catList);
 
         }
@@ -53,9 +53,9 @@ namespace RenvoRa.com.Controllers
 
         public ActionResult ShowItems(int dept, int categ)
         {
-            DataClassesDataContext item = new DataClassesDataContext();
-            List<Item> itmList = item.Items.Select(a => a).Where(b => b.Category == categ).OrderBy(c => c.Name).ToList();
-            List<Category> catList = item.Categories.Select(a => a).Where(c => c.Dept == dept).ToList();
+            DataClassesDataContext cdc = new DataClassesDataContext();
+            List<Item> itmList = cdc.Items.Where(b => b.Category == categ).OrderBy(c => c.Name).ToList();
+            List<Category> catList = cdc.Categories.Where(c => c.Dept == dept).ToList();
             ViewBag.catlist = catList;
            
             return View(itmList);
