@@ -26,28 +26,28 @@ namespace RenvoRa.com.Controllers
         public ActionResult Edit(int id)
         {
             DataClassesDataContext cdc = new DataClassesDataContext();
-            Customer esitCust = cdc.Customers.First(a => a.Id == id);
-            return View(esitCust);
+            Customer cust = cdc.Customers.First(a => a.Id == id);
+            return View(cust);
         }
         public ActionResult Save(Customer c)
         {
             DataClassesDataContext cdc = new DataClassesDataContext();
-            Customer esitCust = cdc.Customers.First(a => a.Id == c.Id);
-            esitCust.FirstName = c.FirstName;
-            esitCust.LastName = c.LastName;
-            esitCust.Phone = c.Phone;
-            esitCust.Address = c.Address;
-            esitCust.City = c.City;
-            esitCust.Country = c.Country;
-            esitCust.Profession = c.Profession;
+            Customer cust = cdc.Customers.First(a => a.Id == c.Id);
+            cust.FirstName = c.FirstName;
+            cust.LastName = c.LastName;
+            cust.Phone = c.Phone;
+            cust.Address = c.Address;
+            cust.City = c.City;
+            cust.Country = c.Country;
+            cust.Profession = c.Profession;
             cdc.SubmitChanges();
             return RedirectToAction("ViewAllCustomers");
         }
         public ActionResult Delete(int id)
         {
             DataClassesDataContext cdc = new DataClassesDataContext();
-            Customer esitCust = cdc.Customers.First(a => a.Id == id);
-            cdc.Customers.DeleteOnSubmit(esitCust);
+            Customer cust = cdc.Customers.First(a => a.Id == id);
+            cdc.Customers.DeleteOnSubmit(cust);
             cdc.SubmitChanges();
             return RedirectToAction("ViewAllCustomers");
 
@@ -59,9 +59,9 @@ namespace RenvoRa.com.Controllers
             {
                     String n = Request["username"];
                     String pas = Request["password"];
-                    User esitUser = cdc.Users.First(a => a.UserName == n && a.Password ==pas);
+                    User user = cdc.Users.First(a => a.UserName == n && a.Password ==pas);
                    
-                    Session["User"] = esitUser;
+                    Session["User"] = user;
                     return RedirectToAction("Admin");
 
             }
